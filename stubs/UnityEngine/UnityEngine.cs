@@ -55,20 +55,25 @@ public static class Engine {
 			waiting.Add ((owner, routine, Time.time + ((routine.Current as WaitForSeconds)?.seconds ?? 0)));
 	}
 
-	// One frame: Start once then Update on each active object, then the coroutines whose wait is over.
+	static void StartNew () {
+		foreach (var g in scene.ToArray ())
+			if (g.activeSelf && !g.started) { g.started = true; g.SendMessage ("Start"); }
+	}
+
+	// One frame: Update on each active object, then the coroutines whose wait is over; an object
+	// that is new or active again gets its Start once, before any of this reaches it.
 	public static void Step (float deltaTime) {
 		Time.deltaTime = deltaTime;
 		Time.time += deltaTime;
-		foreach (var g in scene.ToArray ()) {
-			if (!g.activeSelf || !scene.Contains (g)) continue;
-			if (!g.started) { g.started = true; g.SendMessage ("Start"); }
-			g.SendMessage ("Update");
-		}
+		StartNew ();
+		foreach (var g in scene.ToArray ())
+			if (g.activeSelf && scene.Contains (g)) g.SendMessage ("Update");
 		foreach (var w in waiting.ToArray ()) {
 			if (w.wake > Time.time + deltaTime / 2) continue;
 			waiting.Remove (w);
 			if (w.owner.gameObject.activeSelf && scene.Contains (w.owner.gameObject)) Resume (w.owner, w.routine);
 		}
+		StartNew ();
 		Input.mouseDown = false;
 		Input.touches = new Touch[0];
 	}
