@@ -67,6 +67,7 @@ public static class Example {
 		var gui = new GameObject ("GUI");
 		gui.AddComponent<gameDownGUI> ().theLog = log.transform;
 		gui.AddComponent<gameUpGUI> ().theBall = ball.transform;
+		Engine.StartNew ();
 	}
 
 	public static GameObject Find (string name) => Engine.scene.FirstOrDefault (g => g.name == name);

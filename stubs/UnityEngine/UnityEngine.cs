@@ -55,13 +55,14 @@ public static class Engine {
 			waiting.Add ((owner, routine, Time.time + ((routine.Current as WaitForSeconds)?.seconds ?? 0)));
 	}
 
-	static void StartNew () {
+	// Start, once, on each active object that has not had it, as when a scene is loaded.
+	public static void StartNew () {
 		foreach (var g in scene.ToArray ())
 			if (g.activeSelf && !g.started) { g.started = true; g.SendMessage ("Start"); }
 	}
 
-	// One frame: Update on each active object, then the coroutines whose wait is over; an object
-	// that is new or active again gets its Start once, before any of this reaches it.
+	// One frame: Update on each active object, then the coroutines whose wait is over; an object made
+	// active in it has its Start at the frame's end, before anything else reaches it.
 	public static void Step (float deltaTime) {
 		Time.deltaTime = deltaTime;
 		Time.time += deltaTime;
