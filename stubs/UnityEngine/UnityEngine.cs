@@ -62,11 +62,11 @@ public static class Engine {
 	}
 
 	// One frame: Update on each active object, then the coroutines whose wait is over; an object made
-	// active in it has its Start at the frame's end, before anything else reaches it.
+	// active in it has its Start at the frame's end, before anything else reaches it (a new scene's
+	// objects have theirs from StartNew when it is built).
 	public static void Step (float deltaTime) {
 		Time.deltaTime = deltaTime;
 		Time.time += deltaTime;
-		StartNew ();
 		foreach (var g in scene.ToArray ())
 			if (g.activeSelf && scene.Contains (g)) g.SendMessage ("Update");
 		foreach (var w in waiting.ToArray ()) {
