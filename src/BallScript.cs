@@ -85,6 +85,8 @@ transform.position = pos;
 
    // Restores the start velocity rather than zero, so each round begins with the same motion.
    rigidbody.velocity = ballVelocityStart;
+   // A timer still waiting is stopped, so Update starts just one.
+   StopAllCoroutines();
    BallTimerOn = true;
   }
 

@@ -65,6 +65,8 @@ public class JobTests {
 		Assert.Equal ("Score: 1", Text ("BallScore"));
 		Run ("wait 0.02 r", "wait 10.1");
 		Assert.Equal ("Score: 2", Text ("BallScore"));
+		Run ("wait 0.1 r", "wait 10.1");
+		Assert.Equal ("Score: 3", Text ("BallScore"));
 	}
 
 	[Theory]

@@ -44,11 +44,12 @@ public class Component : Object {
 
 public class MonoBehaviour : Component {
 	public void StartCoroutine (IEnumerator routine) { Engine.Resume (this, routine); }
+	public void StopAllCoroutines () { Engine.waiting.RemoveAll (w => w.owner == this); }
 }
 
 public static class Engine {
 	public static List<GameObject> scene = new List<GameObject> ();
-	static List<(MonoBehaviour owner, IEnumerator routine, double wake)> waiting = new List<(MonoBehaviour, IEnumerator, double)> ();
+	internal static List<(MonoBehaviour owner, IEnumerator routine, double wake)> waiting = new List<(MonoBehaviour, IEnumerator, double)> ();
 
 	internal static void Resume (MonoBehaviour owner, IEnumerator routine) {
 		if (routine.MoveNext ())
