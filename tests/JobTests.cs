@@ -114,10 +114,8 @@ public class JobTests {
 		Assert.Equal (new Vector3 (0, 8, -15), camera.position);
 		Run ("move Ball 3 3 0");
 		Assert.Equal (new Vector3 (1, 8, -15), camera.position);
-		Run ("move Ball 3 -11 0");
-		var height = camera.position.y;
-		Run ("wait 0.02");
-		Assert.Equal (-height, camera.position.y);
+		Run ("move Ball 3 -11 0", "wait 0.02");
+		Assert.Equal (6, camera.position.y);
 	}
 
 	[Theory]

@@ -162,6 +162,10 @@ public static class Input {
 	public static Touch GetTouch (int index) => touches[index];
 }
 
+public static class Mathf {
+	public static float Abs (float f) => Math.Abs (f);
+}
+
 public static class Time {
 	public static float deltaTime;
 	public static double time;
