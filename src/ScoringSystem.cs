@@ -45,9 +45,9 @@ public IEnumerator  AddLogScore (){
 if (LogScore == 10) {
     
     LogScoreText.text = "WINNER";
-    Text BallScoreText2 = BallScoreObject.GetComponent<Text>();
+    Text BallScoreText = BallScoreObject.GetComponent<Text>();
        
-       BallScoreText2.text = "LOSER";
+       BallScoreText.text = "LOSER";
     // Once the ball and log are destroyed, nothing can add more points before the reload.
     Destroy (Ball);
     Destroy (Log);
@@ -75,9 +75,9 @@ public IEnumerator  AddBallScore (){
 if (BallScore == 10)  {
     
     BallScoreText.text = "WINNER";
-    Text LogScoreText2 = LogScoreObject.GetComponent<Text>();
+    Text LogScoreText = LogScoreObject.GetComponent<Text>();
        
-       LogScoreText2.text = "LOSER";
+       LogScoreText.text = "LOSER";
     Destroy (Ball);
     Destroy (Log);
     audio.Play ();
